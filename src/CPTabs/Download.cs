@@ -4,7 +4,7 @@ using System.Drawing;
 using System.Text; 
 using System.ComponentModel; 
 using System.Windows.Forms; 
-using ApplicationHandlers; 
+using Calbelia.Pen.ApplicationHandlers; 
 using Calbelia.Pen; 
 using Calbelia.Pen.LAPCP; 
 using Calbelia.Pen.Utils; 
@@ -399,7 +399,7 @@ namespace CPTabs
 
 			try
 			{
-				LplsLib.PenManager	PM = new LplsLib.PenManagerClass();
+				Calbelia.Pen.LplsLib.PenManager	PM = new Calbelia.Pen.LplsLib.PenManagerClass();
 				// RegVal.dw still holds the download-mode value written just above, so this step
 				// must stay after that write. The pen manager's role follows the download choice,
 				// not the connection choice.
@@ -411,7 +411,7 @@ namespace CPTabs
 			}
 
 			//note that the indeterminate state is not stored in the registry: nothing is written
-			//for it. A checked box removes the key, an unchecked one asks to show the message.
+			//for it. A checked box removes the key, an unchecked one stores 1 to hide the message.
 			if (chbWarnMsgs.CheckState!=CheckState.Indeterminate)
 				if (chbWarnMsgs.CheckState==CheckState.Checked)
 				{

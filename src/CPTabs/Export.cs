@@ -69,22 +69,22 @@ namespace CPTabs
 			// Create and Init Helper instance for cmbCE and set machine state value
 			cmbCEHelper = new LApplicationHelper(ref cmbCEuse);
 			cmbCEHelper.Fill(Apps);
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_DOUBLE_CLICK, LRegManager.RegOpEnum.Set, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_DOUBLE_CLICK, LRegManager.RegOpEnum.GET, ref rv);
 			// The combo box change handlers can fire here, but CAE cannot be assigned until the
 			// constructor returns. Loading the settings therefore never subscribes OnApply.
 			cmbCEHelper.SetSelectedValue((uint)rv.dw);
 
 			cmbTDHelper = new LApplicationHelper(ref cmbTDuse);
 			cmbTDHelper.Fill(Apps);
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_TRIPLE_CLICK, LRegManager.RegOpEnum.Set, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_TRIPLE_CLICK, LRegManager.RegOpEnum.GET, ref rv);
 			cmbTDHelper.SetSelectedValue((uint)rv.dw);
 			cmbResHelper = new LQualityHelper(ref cmbResolution);
 			cmbResHelper.Fill(Quality);
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_RESOLUTION, LRegManager.RegOpEnum.Set, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_RESOLUTION, LRegManager.RegOpEnum.GET, ref rv);
 			cmbResHelper.SetSelectedValue((uint)rv.dw);
 
 
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_USE_ADVANCED_COPY, LRegManager.RegOpEnum.Set, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_USE_ADVANCED_COPY, LRegManager.RegOpEnum.GET, ref rv);
 			// A stored value of 0 means advanced copy is off, so the box is checked. The sense is
 			// inverted against the registry value.
 			ckbNoAdv.Checked = (rv.dw == 0);
@@ -97,7 +97,7 @@ namespace CPTabs
 			LRegManager.RegValue rv = new LRegManager.RegValue();
 			rv.dw = 0;
 			rv.sz = "";
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_HOME_PAGE, LRegManager.RegOpEnum.Get, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_HOME_PAGE, LRegManager.RegOpEnum.GET, ref rv);
 			string szConfig = sConfig + " " + rv.sz;
 			// The label is assigned only when its text would actually change.
 			if(szConfig != lblConfig.Text)
@@ -419,15 +419,15 @@ namespace CPTabs
 			LRegManager.RegValue rv = new LRegManager.RegValue();
 			rv.dw = (int)cmbCEHelper.GetSelectedValue();
 			rv.sz = "";
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_DOUBLE_CLICK, LRegManager.RegOpEnum.Update, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_DOUBLE_CLICK, LRegManager.RegOpEnum.SET, ref rv);
 			rv.dw = (int)cmbTDHelper.GetSelectedValue();
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_TRIPLE_CLICK, LRegManager.RegOpEnum.Update, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_TRIPLE_CLICK, LRegManager.RegOpEnum.SET, ref rv);
 			rv.dw = (int)cmbResHelper.GetSelectedValue();
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_RESOLUTION, LRegManager.RegOpEnum.Update, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_RESOLUTION, LRegManager.RegOpEnum.SET, ref rv);
 			// Checked writes 0 and unchecked writes 1, matching the inverted read in the
 			// constructor.
 			rv.dw = ckbNoAdv.Checked ? 0 : 1;
-			LRegManager.GetSetValue(LRegManager.RegEnum.REG_USE_ADVANCED_COPY, LRegManager.RegOpEnum.Update, ref rv);
+			LRegManager.GetSetValue(LRegManager.RegEnum.REG_USE_ADVANCED_COPY, LRegManager.RegOpEnum.SET, ref rv);
 		}
 		/// <summary>
 		/// Creates the COM object for this class ID by late binding. Its ControlPanelItem call then

@@ -63,7 +63,7 @@ namespace CPTabs
 			if (LCommonIcr.IsTrained())
 				lblLast.Text = sDate + " " + LCommonIcr.GetLastTrainedDateTime().ToString();
 			else
-				lblLast.Text = sDate + " " + Calbelia.Pen.Utils.LResManager.GetString(Calbelia.Pen.Utils.UIPackage.CpTabs, "cptabs_icr_notcompleted");
+				lblLast.Text = sDate + " " + Calbelia.Pen.Utils.LResManager.GetString(Calbelia.Pen.Utils.UIPackage.CPTABS_MIDL_UI, "cptabs_icr_notcompleted");
 		}
 		/// <summary> 
 		/// Clean up any resources being used.
@@ -224,12 +224,12 @@ namespace CPTabs
 		private void cmdReset_Click(object sender, System.EventArgs e)
 		{
 			// The user must confirm with Yes; answering No leaves the training untouched.
-			if (MessageBox.Show(Parent, LResManager.GetString(UIPackage.CpTabs,"irc_confirm_reset"), cmdReset.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
+			if (MessageBox.Show(Parent, LResManager.GetString(UIPackage.CPTABS_MIDL_UI,"irc_confirm_reset"), cmdReset.Text, MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.No)
 				return;
 
 			LCommonIcr.DisableTraining();
 			// Show "not completed" directly after the reset rather than asking LCommonIcr again.
-			lblLast.Text = sDate + " " + Calbelia.Pen.Utils.LResManager.GetString(Calbelia.Pen.Utils.UIPackage.CpTabs, "cptabs_icr_notcompleted");
+			lblLast.Text = sDate + " " + Calbelia.Pen.Utils.LResManager.GetString(Calbelia.Pen.Utils.UIPackage.CPTABS_MIDL_UI, "cptabs_icr_notcompleted");
 		}
 
 		private void cmbLangs_SelectedIndexChanged(object sender, System.EventArgs e)

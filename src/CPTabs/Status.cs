@@ -78,7 +78,7 @@ namespace CPTabs
                 lblId.Text = sId + " #" + idPen;
                 UpdateDate(idPen);
 
-                lblBat.Text = sBat + " " + string.Format(LResManager.GetString(UIPackage.cptabs, "cptabs_status_charging"), rbc);
+                lblBat.Text = sBat + " " + string.Format(LResManager.GetString(UIPackage.CPTABS_MIDL_UI, "cptabs_status_charging"), rbc);
 
                 long nTotalSize = usm + freemem;
                 // Negative, zero or inconsistent sizes show only the label caption, which also
@@ -94,7 +94,7 @@ namespace CPTabs
                     long n = freemem*100/nTotalSize;
                     long nKSize = (nTotalSize - freemem)/1024;
                     lblMem.Text = sMem + " " +
-                                  string.Format(LResManager.GetString(UIPackage.cptabs, "cptabs_status_memory"), n,
+                                  string.Format(LResManager.GetString(UIPackage.CPTABS_MIDL_UI, "cptabs_status_memory"), n,
                                                 nKSize);
                 }
                 cmbPowerHelper.SetSelectedValue((UInt32) apo);
