@@ -500,7 +500,7 @@ namespace CPTabs
 							DirectoryInfo	DirObj	= new DirectoryInfo(UserDir);
 
 							//disallow the desktop directory as value
-							if (Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) == DirObj.FullName)
+							if (Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) == DirObj.FullName.TrimEnd('\u005C', Path.DirectorySeparatorChar))
 								throw new Exception();
 						}
 						catch
