@@ -1,0 +1,33 @@
+using System.Windows.Forms;
+using Calbelia.Pen.LAPCP;
+using Xunit;
+
+namespace CPTabs.Tests
+{
+	public class CtrlApplyEventTests
+	{
+		[Fact]
+		public void TwiceSubscribedHandlerRunsOnceAndApplyButtonFollows()
+		{
+			CtrlApplyEvent cae = new CtrlApplyEvent();
+			cae.ctrlApply = new Button();
+			cae.ctrlApply.Enabled = false;
+			int n = 0;
+			ApplyEventHandler handler = delegate { n++; };
+
+			cae.SubscribeToApplyEvent(handler);
+			cae.SubscribeToApplyEvent(handler);
+			Assert.True(cae.ctrlApply.Enabled);
+			Assert.True(cae.IsDirty);
+
+			cae.ThrowEvent();
+			Assert.Equal(1, n);
+			Assert.False(cae.ctrlApply.Enabled);
+			Assert.False(cae.IsDirty);
+
+			// The handlers were cleared: a second apply with nothing pending runs nothing.
+			cae.ThrowEvent();
+			Assert.Equal(1, n);
+		}
+	}
+}
