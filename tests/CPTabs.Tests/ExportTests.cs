@@ -50,7 +50,7 @@ namespace CPTabs.Tests
 		public void DefaultIsTheOnlyApplicationWhereNoneIsInstalled()
 		{
 			Export tab = Host(new Export());
-			Assert.Equal(1, Ctl<ComboBox>(tab, "cmbCEuse").Items.Count);
+			Assert.Single(Ctl<ComboBox>(tab, "cmbCEuse").Items);
 			Assert.Equal("Default application", Chosen(tab, "cmbCEuse"));
 			Assert.Equal("Full resolution", Chosen(tab, "cmbResolution"));
 			Assert.True(Ctl<CheckBox>(tab, "ckbNoAdv").Checked);
