@@ -1,6 +1,5 @@
 using System;
 using Calbelia.Pen.Utils;
-using Microsoft.Win32;
 
 namespace Calbelia.Pen.CommonIcr
 {
@@ -22,10 +21,7 @@ namespace Calbelia.Pen.CommonIcr
 
 		public static void SetCharSetLanguage(IcrConst.CharSetLanguageEnum lang)
 		{
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(IcrKey))
-			{
-				key.SetValue("CharSetLanguage", (int)lang);
-			}
+			LRegManager.Write(IcrKey, "CharSetLanguage", (int)lang);
 		}
 
 		/// <summary>
@@ -50,11 +46,7 @@ namespace Calbelia.Pen.CommonIcr
 		/// </summary>
 		public static void DisableTraining()
 		{
-			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(IcrKey, true))
-			{
-				if (key != null)
-					key.DeleteValue("LastTrained", false);
-			}
+			LRegManager.Delete(IcrKey, "LastTrained");
 		}
 	}
 }

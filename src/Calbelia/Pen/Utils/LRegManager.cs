@@ -82,12 +82,12 @@ namespace Calbelia.Pen.Utils
 
 		public static void SetValue(RegEnum reg, int dw)
 		{
-			Write(reg, dw);
+			Write(KeyOf(reg), NameOf(reg), dw);
 		}
 
 		public static void SetValue(RegEnum reg, string sz)
 		{
-			Write(reg, sz);
+			Write(KeyOf(reg), NameOf(reg), sz);
 		}
 
 		/// <summary>
@@ -105,11 +105,7 @@ namespace Calbelia.Pen.Utils
 
 		public static void DeleteHideDownloadMsgKey()
 		{
-			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(ProductKey, true))
-			{
-				if (key != null)
-					key.DeleteValue(NameOf(RegEnum.SHOW_DOWNLOAD_MESSAGE), false);
-			}
+			Delete(ProductKey, NameOf(RegEnum.SHOW_DOWNLOAD_MESSAGE));
 		}
 
 		/// <summary>
@@ -134,11 +130,27 @@ namespace Calbelia.Pen.Utils
 			return (o == null) ? DateTime.MinValue : DateTime.Parse(o.ToString(), CultureInfo.InvariantCulture);
 		}
 
-		private static void Write(RegEnum reg, object value)
+		/// <summary>
+		/// Stores the value under that name in the HKEY_CURRENT_USER key, which it creates where
+		/// needed.
+		/// </summary>
+		internal static void Write(string subKey, string name, object value)
 		{
-			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(KeyOf(reg)))
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(subKey))
 			{
-				key.SetValue(NameOf(reg), value);
+				key.SetValue(name, value);
+			}
+		}
+
+		/// <summary>
+		/// Removes the value of that name from the HKEY_CURRENT_USER key, where there is one.
+		/// </summary>
+		internal static void Delete(string subKey, string name)
+		{
+			using (RegistryKey key = Registry.CurrentUser.OpenSubKey(subKey, true))
+			{
+				if (key != null)
+					key.DeleteValue(name, false);
 			}
 		}
 
