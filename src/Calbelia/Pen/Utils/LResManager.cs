@@ -1,3 +1,4 @@
+using System.Collections;
 using System.Globalization;
 using System.Resources;
 using System.Threading;
@@ -18,6 +19,12 @@ namespace Calbelia.Pen.Utils
 	public class LResManager
 	{
 		/// <summary>
+		/// The resource manager of each package, made on its first string, so that its resources
+		/// are loaded once.
+		/// </summary>
+		private static Hashtable managers = new Hashtable();
+
+		/// <summary>
 		/// Sets the thread's UI culture to the user's culture, so that the resources load in the
 		/// user's language.
 		/// </summary>
@@ -31,7 +38,9 @@ namespace Calbelia.Pen.Utils
 		/// </summary>
 		public static string GetString(UIPackage package, string name)
 		{
-			ResourceManager rm = new ResourceManager("CPTabs.Calbelia.Pen.Utils." + package, typeof(LResManager).Assembly);
+			ResourceManager rm = (ResourceManager)managers[package];
+			if (rm == null)
+				managers[package] = rm = new ResourceManager("CPTabs.Calbelia.Pen.Utils." + package, typeof(LResManager).Assembly);
 			return rm.GetString(name);
 		}
 	}
