@@ -1,3 +1,4 @@
+using System;
 using System.IO;
 using System.Windows.Forms;
 using Calbelia.Pen.LAPCP;
@@ -37,6 +38,33 @@ namespace CPTabs.Tests
 			CheckBox chb = Ctl<CheckBox>(Host(new Download()), "chbWarnMsgs");
 			Assert.True(chb.ThreeState);
 			Assert.Equal(CheckState.Indeterminate, chb.CheckState);
+		}
+
+		[Fact]
+		public void DownloadButtonFollowsThePenAndReachesThePenManager()
+		{
+			Download tab = Host(new Download());
+			Button cmd = Ctl<Button>(tab, "cmdDownload");
+			tab.UpdateButton(false);
+			Assert.False(cmd.Enabled);
+			tab.UpdateButton(true);
+			Assert.True(cmd.Enabled);
+
+			TextWriter stdout = Console.Out;
+			StringWriter log = new StringWriter();
+			Console.SetOut(log);
+			// A button clicks only where its window is shown, as the control panel's is.
+			tab.ParentForm.Show();
+			try
+			{
+				cmd.PerformClick();
+			}
+			finally
+			{
+				Console.SetOut(stdout);
+				tab.ParentForm.Close();
+			}
+			Assert.Contains("PenManager: Download", log.ToString());
 		}
 
 		[Fact]

@@ -1,5 +1,7 @@
+using System;
 using System.Windows.Forms;
 using Calbelia.Pen.LAPCP;
+using Microsoft.Win32;
 using Xunit;
 
 namespace CPTabs.Tests
@@ -14,11 +16,14 @@ namespace CPTabs.Tests
 			tab.CAE = cae;
 			short nApplied = -1;
 			tab.SetAutoPowerOff = delegate(short nAPO) { nApplied = nAPO; };
+			using (RegistryKey key = Registry.CurrentUser.CreateSubKey(@"Software\Calbelia\Pen\Pens\P1"))
+				key.SetValue("LastDownload", "2026-01-02 03:04:05");
 
 			tab.UpdateStatus(true, "P1", 80, 300 * 1024, 700 * 1024, 1800);
 			Assert.Equal("Pen: #P1", Ctl<Label>(tab, "lblId").Text);
 			Assert.Equal("Battery: 80% charged", Ctl<Label>(tab, "lblBat").Text);
 			Assert.Equal("Memory: 30% free, 700 KB used", Ctl<Label>(tab, "lblMem").Text);
+			Assert.Equal("Last download: " + new DateTime(2026, 1, 2, 3, 4, 5), Ctl<Label>(tab, "lblDate").Text);
 			Assert.Equal("After 30 minutes", Chosen(tab, "cmbPowerOff"));
 			Assert.False(cae.IsDirty);
 
