@@ -28,6 +28,15 @@ namespace CPTabs.Tests
 			// The handlers were cleared: a second apply with nothing pending runs nothing.
 			cae.ThrowEvent();
 			Assert.Equal(1, n);
+
+			// A handler that removes itself through the event leaves changes pending with no
+			// handlers: Apply runs nothing and still resets the flag and the button.
+			cae.SubscribeToApplyEvent(handler);
+			cae.ApplyEvent -= handler;
+			cae.ThrowEvent();
+			Assert.Equal(1, n);
+			Assert.False(cae.ctrlApply.Enabled);
+			Assert.False(cae.IsDirty);
 		}
 	}
 }

@@ -75,7 +75,8 @@ namespace Calbelia.Pen.LAPCP
             }
 
             // invoke the delegates (i.e. throw the event)
-            d();
+            if (d != null)
+                d();
 
 			// null out the delegates.  This is a "reset" button for the next apply event
 			// sequence.
