@@ -488,8 +488,8 @@ namespace CPTabs
 
 					// A trailing backslash is added so the stored form is consistent, for example
 					// "C:\Notes" becomes "C:\Notes\".
-					if (UserDir[UserDir.Length-1] != '\u005C')
-						UserDir += '\u005C';
+					if (UserDir[UserDir.Length-1] != '\\')
+						UserDir += '\\';
 
 					//Update the displayed value, store the new value but do not write to registry yet
 					if (sNewDir != UserDir)
@@ -500,7 +500,7 @@ namespace CPTabs
 							DirectoryInfo	DirObj	= new DirectoryInfo(UserDir);
 
 							//disallow the desktop directory as value
-							if (Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) == DirObj.FullName.TrimEnd('\u005C', Path.DirectorySeparatorChar))
+							if (Environment.GetFolderPath(Environment.SpecialFolder.DesktopDirectory) == DirObj.FullName.TrimEnd('\\', Path.DirectorySeparatorChar))
 								throw new Exception();
 						}
 						catch
