@@ -419,7 +419,7 @@ namespace CPTabs
 				}
 				else
 				{
-					LRegManager.SetValue(LRegManager.RegEnum.SHOW_DOWNLOAD_MESSAGE, 1);
+					LRegManager.SetValue(LRegManager.RegEnum.SHOW_DOWNLOAD_MESSAGE, (int)SynchronizerConst.HideMsgStatusEnum.Hide);
 				}
 
 			//then change input directory if it has changed.
